@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class MeatSelection : MonoBehaviour {
+	public GameObject nextPanel;
+	public GameObject currentPanel;
+
+	void OnClick () {
+		int num = int.Parse (name);
+		bool canColeect = true;
+		if (num > 2) {
+			if (GameIDs.Instance.Meat) {
+				canColeect = true;
+			} else {
+				canColeect = false;
+				Store.Instance.RequestPackage("com.delicious.sandwich.maker.meats");
+			}
+		}
+		if (canColeect) {
+			string path = GameConstants.pathMeat;
+			GameManager.Instance.MeatPath = path + name;		
+			path = GameConstants.pathTopNavMeat;
+			GameManager.Instance.MeatTopNavPath = path + name;
+			path = GameConstants.pathPrefabMeat + name;
+			GameManager.Instance.MeatPrefabPath = path;
+			currentPanel.SetActive (false);
+			nextPanel.SetActive (true);
+		}
+	}
+}
