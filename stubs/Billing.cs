@@ -48,9 +48,16 @@ public static class IABAndroidManager
 		transactionsRestoredEvent?.Invoke();
 	}
 
-	/// <summary>Google Play's answer to a paid purchase, as the Java side sends it.</summary>
+	/// <summary>Google Play's answer to a paid purchase, as the Java side sends it: a script's exception is printed, as Unity logs it.</summary>
 	public static void purchaseSucceeded(string productId)
 	{
-		purchaseSucceededEvent?.Invoke(productId);
+		try
+		{
+			purchaseSucceededEvent?.Invoke(productId);
+		}
+		catch (Exception e)
+		{
+			Debug.Log(e);
+		}
 	}
 }

@@ -40,7 +40,7 @@ namespace Facebook
 		public static void Init(InitDelegate onInitComplete)
 		{
 			onInit = onInitComplete;
-			if (facebook != null)
+			if (facebook != null && ((IOSFacebook)facebook).gameObject.activeInHierarchy)
 				facebook.Init(onInit);
 			else
 				FBComponentFactory.GetComponent<IOSFacebookLoader>();

@@ -41,6 +41,7 @@ namespace UnityEngine
 				Destroy(root.gameObject);
 			frame = 0;
 			PlayerPrefs.DeleteAll();
+			AudioListener.volume = 1f;
 		}
 
 		public static void Press(KeyCode pressed)
@@ -178,12 +179,14 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original)
 		{
-			return ((GameObject)original).Copy();
+			GameObject copy = ((GameObject)original).Copy();
+			copy.name += "(Clone)";
+			return copy;
 		}
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject copy = ((GameObject)original).Copy();
+			GameObject copy = (GameObject)Instantiate(original);
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			return copy;
