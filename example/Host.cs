@@ -48,10 +48,16 @@ public static class Host
 					Console.WriteLine("can't pick " + arg);
 				break;
 			case "key":
-				Engine.Press(Enum.Parse<KeyCode>(arg));
+				if (Enum.TryParse(arg, out KeyCode key))
+					Engine.Press(key);
+				else
+					Console.WriteLine("no key " + arg);
 				break;
 			case "wait":
-				Engine.Run(float.Parse(arg, CultureInfo.InvariantCulture));
+				if (float.TryParse(arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
+					Engine.Run(seconds);
+				else
+					Console.WriteLine("can't wait " + arg);
 				return;
 			case "show":
 				GameObject shown = Engine.Find(arg);
