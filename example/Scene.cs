@@ -42,11 +42,6 @@ public static class Scene
 		final.addOns = addOns;
 	}
 
-	static UIButton At(string path)
-	{
-		return Engine.Find(path).GetComponent<UIButton>();
-	}
-
 	static GameObject[] Lock(string path)
 	{
 		return new[] { Make("lock", Engine.Find(path)) };
@@ -104,42 +99,34 @@ public static class Scene
 		// Store
 		BuyItems buy = store.AddComponent<BuyItems>();
 		StoreHandler handler = store.AddComponent<StoreHandler>();
-		handler.btnAll = Button("btnAll", store, buy.PurchaseAll).GetComponent<UITexture>();
-		handler.btnAdsFree = Button("btnAdsFree", store, buy.PurchaseAdsFree).GetComponent<UITexture>();
-		handler.btnBread = Button("btnBread", store, buy.PurchaseBreadItems).GetComponent<UITexture>();
-		handler.btnToppings = Button("btnToppings", store, buy.PurchaseToppingItems).GetComponent<UITexture>();
-		handler.btnSalad = Button("btnSalad", store, buy.PurchaseSaladItems).GetComponent<UITexture>();
-		handler.btnSauce = Button("btnSauce", store, buy.PurchaseSauceItems).GetComponent<UITexture>();
-		handler.btnCheese = Button("btnCheese", store, buy.PurchaseCheeseItems).GetComponent<UITexture>();
-		handler.btnCucumber = Button("btnCucumber", store, buy.PurchaseCucumberItems).GetComponent<UITexture>();
-		handler.btnOnions = Button("btnOnion", store, buy.PurchaseOnionItems).GetComponent<UITexture>();
-		handler.btnDrinks = Button("btnDrink", store, buy.PurchaseDrinkItems).GetComponent<UITexture>();
-		handler.btnMeat = Button("btnMeat", store, buy.PurchaseMeatItems).GetComponent<UITexture>();
-		handler.btnTomato = Button("btnTomato", store, buy.PurchaseTomatoItems).GetComponent<UITexture>();
-		handler.btnAddon = Button("btnAddon", store, buy.PurchaseAddons).GetComponent<UITexture>();
+		UIButton Buy(string name, EventDelegate.Callback purchase, out UITexture texture)
+		{
+			GameObject button = Button(name, store, purchase);
+			texture = button.GetComponent<UITexture>();
+			return button.GetComponent<UIButton>();
+		}
+		listener.allBtn = Buy("btnAll", buy.PurchaseAll, out handler.btnAll);
+		listener.adsfreesBtn = Buy("btnAdsFree", buy.PurchaseAdsFree, out handler.btnAdsFree);
+		listener.btnBread = Buy("btnBread", buy.PurchaseBreadItems, out handler.btnBread);
+		listener.btnToppings = Buy("btnToppings", buy.PurchaseToppingItems, out handler.btnToppings);
+		listener.btnSalad = Buy("btnSalad", buy.PurchaseSaladItems, out handler.btnSalad);
+		listener.btnSauce = Buy("btnSauce", buy.PurchaseSauceItems, out handler.btnSauce);
+		listener.btnCheese = Buy("btnCheese", buy.PurchaseCheeseItems, out handler.btnCheese);
+		listener.btnCucumber = Buy("btnCucumber", buy.PurchaseCucumberItems, out handler.btnCucumber);
+		listener.btnOnion = Buy("btnOnion", buy.PurchaseOnionItems, out handler.btnOnions);
+		listener.btnDrink = Buy("btnDrink", buy.PurchaseDrinkItems, out handler.btnDrinks);
+		listener.btnMeat = Buy("btnMeat", buy.PurchaseMeatItems, out handler.btnMeat);
+		listener.btnTomato = Buy("btnTomato", buy.PurchaseTomatoItems, out handler.btnTomato);
+		listener.btnAddon = Buy("btnAddon", buy.PurchaseAddons, out handler.btnAddon);
 		Button("btnRestore", store, buy.RestorePurchases);
 		BtnCancel btnCancel = Button("btnCancel", store).AddComponent<BtnCancel>();
 		btnCancel.homeScreen = home;
 		btnCancel.storeScreen = store;
-		listener.allBtn = At("Store/btnAll");
-		listener.adsfreesBtn = At("Store/btnAdsFree");
-		listener.btnBread = At("Store/btnBread");
-		listener.btnToppings = At("Store/btnToppings");
-		listener.btnSalad = At("Store/btnSalad");
-		listener.btnSauce = At("Store/btnSauce");
-		listener.btnCheese = At("Store/btnCheese");
-		listener.btnCucumber = At("Store/btnCucumber");
-		listener.btnOnion = At("Store/btnOnion");
-		listener.btnDrink = At("Store/btnDrink");
-		listener.btnMeat = At("Store/btnMeat");
-		listener.btnTomato = At("Store/btnTomato");
-		listener.btnAddon = At("Store/btnAddon");
 
 		// Bread, then meat
 		for (int i = 1; i <= 3; i++)
 		{
-			GameObject breadItem = Button(i.ToString(), bread);
-			BreadSelection breadSelection = breadItem.AddComponent<BreadSelection>();
+			BreadSelection breadSelection = Button(i.ToString(), bread).AddComponent<BreadSelection>();
 			breadSelection.currentPanel = bread;
 			breadSelection.nextPanel = meat;
 			MeatSelection meatSelection = Button(i.ToString(), meat).AddComponent<MeatSelection>();
