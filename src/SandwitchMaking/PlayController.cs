@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class PlayController : MonoBehaviour {
 
-	static PlayController instace;
+	static PlayController instance;
 
 	public GameObject panelMeat;
 	public GameObject panelSalad;
@@ -14,17 +14,17 @@ public class PlayController : MonoBehaviour {
 	public GameObject panelCucumber;
 	public GameObject panelDecoration;
 
-	public static PlayController Instace {
+	public static PlayController Instance {
 		get {
-			return instace;
+			return instance;
 		}
 		set {
-			instace = value;
+			instance = value;
 		}
 	}
 	// Use this for initialization
 	void Start () {
-		instace = this;
+		instance = this;
 	}
 	
 	// Update is called once per frame
