@@ -6,16 +6,16 @@ public class MeatSelection : MonoBehaviour {
 
 	void OnClick () {
 		int num = int.Parse (name);
-		bool canColeect = true;
+		bool canCollect = true;
 		if (num > 2) {
 			if (GameIDs.Instance.Meat) {
-				canColeect = true;
+				canCollect = true;
 			} else {
-				canColeect = false;
+				canCollect = false;
 				Store.Instance.RequestPackage("com.delicious.sandwich.maker.meats");
 			}
 		}
-		if (canColeect) {
+		if (canCollect) {
 			string path = GameConstants.pathMeat;
 			GameManager.Instance.MeatPath = path + name;		
 			path = GameConstants.pathTopNavMeat;

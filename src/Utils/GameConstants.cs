@@ -24,7 +24,7 @@ public class GameConstants : MonoBehaviour {
 	public const string tagIngredOnions = "onion";
 	public const string tagIngredTomato = "tomato";
 	public const string tagIngredCheese = "cheese";
-	public const string tagIngredCucumebr = "cucumber"; 
+	public const string tagIngredCucumber = "cucumber"; 
 	public const string tagIngredDecoration = "decoration";
 
 	public const string btnBGS = "btnBGS";

@@ -44,68 +44,68 @@ public class StoreHandler : MonoBehaviour {
 
 	public void SetUI(){
 		if (GameIDs.Instance.All) {
-			Texture2D tech = Resources.Load ("Store/1") as Texture2D;
-			btnAll.mainTexture = tech;
+			Texture2D texture = Resources.Load ("Store/1") as Texture2D;
+			btnAll.mainTexture = texture;
 			btnAll.MakePixelPerfect ();
 		}
 		if (GameIDs.Instance.Toppings) {
-			Texture2D tech = Resources.Load ("Store/4") as Texture2D;
-			btnToppings.mainTexture = tech;
+			Texture2D texture = Resources.Load ("Store/4") as Texture2D;
+			btnToppings.mainTexture = texture;
 			btnToppings.MakePixelPerfect ();
 		}
 		if (GameIDs.Instance.Addons) {
-			Texture2D tech = Resources.Load ("Store/2") as Texture2D;
-			btnAddon.mainTexture = tech;
+			Texture2D texture = Resources.Load ("Store/2") as Texture2D;
+			btnAddon.mainTexture = texture;
 			btnAddon.MakePixelPerfect ();
 		}
 		if (GameIDs.Instance.Adsfree) {
-			Texture2D tech = Resources.Load ("Store/3") as Texture2D;
-			btnAdsFree.mainTexture = tech;
+			Texture2D texture = Resources.Load ("Store/3") as Texture2D;
+			btnAdsFree.mainTexture = texture;
 			btnAdsFree.MakePixelPerfect ();
 		}
 		if (GameIDs.Instance.Tomato) {
-			Texture2D tech = Resources.Load ("Store/5") as Texture2D;
-			btnTomato.mainTexture = tech;
+			Texture2D texture = Resources.Load ("Store/5") as Texture2D;
+			btnTomato.mainTexture = texture;
 			btnTomato.MakePixelPerfect ();
 		}
 		if (GameIDs.Instance.Sauce) {
-			Texture2D tech = Resources.Load ("Store/6") as Texture2D;
-			btnSauce.mainTexture = tech;
+			Texture2D texture = Resources.Load ("Store/6") as Texture2D;
+			btnSauce.mainTexture = texture;
 			btnSauce.MakePixelPerfect ();
 		}
 		if (GameIDs.Instance.Salad) {
-			Texture2D tech = Resources.Load ("Store/7") as Texture2D;
-			btnSalad.mainTexture = tech;
+			Texture2D texture = Resources.Load ("Store/7") as Texture2D;
+			btnSalad.mainTexture = texture;
 			btnSalad.MakePixelPerfect ();
 		}
 		if (GameIDs.Instance.Onions) {
-			Texture2D tech = Resources.Load ("Store/8") as Texture2D;
-			btnOnions.mainTexture = tech;
+			Texture2D texture = Resources.Load ("Store/8") as Texture2D;
+			btnOnions.mainTexture = texture;
 			btnOnions.MakePixelPerfect ();
 		}
 		if (GameIDs.Instance.Meat) {
-			Texture2D tech = Resources.Load ("Store/9") as Texture2D;
-			btnMeat.mainTexture = tech;
+			Texture2D texture = Resources.Load ("Store/9") as Texture2D;
+			btnMeat.mainTexture = texture;
 			btnMeat.MakePixelPerfect ();
 		}
 		if (GameIDs.Instance.Drinks) {
-			Texture2D tech = Resources.Load ("Store/10") as Texture2D;
-			btnDrinks.mainTexture = tech;
+			Texture2D texture = Resources.Load ("Store/10") as Texture2D;
+			btnDrinks.mainTexture = texture;
 			btnDrinks.MakePixelPerfect ();
 		}
 		if (GameIDs.Instance.Cucumber) {
-			Texture2D tech = Resources.Load ("Store/11") as Texture2D;
-			btnCucumber.mainTexture = tech;
+			Texture2D texture = Resources.Load ("Store/11") as Texture2D;
+			btnCucumber.mainTexture = texture;
 			btnCucumber.MakePixelPerfect ();
 		}
 		if (GameIDs.Instance.Cheese) {
-			Texture2D tech = Resources.Load ("Store/12") as Texture2D;
-			btnCheese.mainTexture = tech;
+			Texture2D texture = Resources.Load ("Store/12") as Texture2D;
+			btnCheese.mainTexture = texture;
 			btnCheese.MakePixelPerfect ();
 		}
 		if (GameIDs.Instance.Breads) {
-			Texture2D tech = Resources.Load ("Store/13") as Texture2D;
-			btnBread.mainTexture = tech;
+			Texture2D texture = Resources.Load ("Store/13") as Texture2D;
+			btnBread.mainTexture = texture;
 			btnBread.MakePixelPerfect ();
 		}
 	}

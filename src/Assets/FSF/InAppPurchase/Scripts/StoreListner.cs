@@ -66,9 +66,9 @@ public class StoreListner : MonoBehaviour {
         if (GameIDs.Instance.Addons)
         {
             btnAddon.isEnabled = false;
-            foreach (GameObject addedon in addonLocks)
+            foreach (GameObject addon in addonLocks)
             {
-                addedon.SetActive(false);
+                addon.SetActive(false);
             }
         }
         if (GameIDs.Instance.Cheese)
@@ -114,9 +114,9 @@ public class StoreListner : MonoBehaviour {
         if (GameIDs.Instance.Tomato)
         {
             btnTomato.isEnabled = false;
-            foreach (GameObject Tomato in tomatoLocks)
+            foreach (GameObject tomato in tomatoLocks)
             {
-                Tomato.SetActive(false);
+                tomato.SetActive(false);
             }
         }
         if (GameIDs.Instance.Adsfree)
