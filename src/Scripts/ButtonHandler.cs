@@ -69,7 +69,7 @@ public class ButtonHandler : MonoBehaviour
         else if (gameObject.tag.Equals("btnDrinks"))
         {
             int index = int.Parse(gameObject.name);
-            bool isCoke = (index == 2) ? true : false;
+            bool isPineApple = index == 2;
 
             bool buyable = true;
 
@@ -88,7 +88,7 @@ public class ButtonHandler : MonoBehaviour
             }
             if (buyable)
             {
-                SemiFinalScreen.Instance.ChangeDrink(isCoke, gameObject.name);
+                SemiFinalScreen.Instance.ChangeDrink(isPineApple, gameObject.name);
             }
 
         }
