@@ -28,12 +28,11 @@ public class DragRelease : MonoBehaviour {
 	void OnPress (bool pressed)
 	{
 		isPress = pressed;
-		string prefab = tag;
 		bool canAdd = true;
 		string prefabPath = string.Empty;
 		if (!isPress) {
 			int num = Int32.Parse (name);
-			switch (prefab) {
+			switch (tag) {
 			case "cheese":
 				{
 					prefabPath = GameConstants.pathPrefabCheese + name;

@@ -63,7 +63,7 @@ public class ScrollVertically : MonoBehaviour
 				if(currentScrolledElements > this.transform.childCount-elementsPerPage){
 					currentScrolledElements = this.transform.childCount-elementsPerPage;
 				}
-				float scrolledHeight = (float)(grid.cellHeight*currentScrolledElements);
+				float scrolledHeight = grid.cellHeight*currentScrolledElements;
 				Vector3 delta = new Vector3(0f, scrolledHeight, 0f);
 				
 				MoveBy(delta);
@@ -78,7 +78,7 @@ public class ScrollVertically : MonoBehaviour
 			{
 				
 				currentScrolledElements += elementsPerPage;
-				float scrolledHeight = (float)(grid.cellHeight*currentScrolledElements);
+				float scrolledHeight = grid.cellHeight*currentScrolledElements;
 				Vector3 delta = new Vector3(0f, scrolledHeight, 0f);
 				
 				MoveBy(delta);
