@@ -16,12 +16,9 @@ public class MeatSelection : MonoBehaviour {
 			}
 		}
 		if (canCollect) {
-			string path = GameConstants.pathMeat;
-			GameManager.Instance.MeatPath = path + name;		
-			path = GameConstants.pathTopNavMeat;
-			GameManager.Instance.MeatTopNavPath = path + name;
-			path = GameConstants.pathPrefabMeat + name;
-			GameManager.Instance.MeatPrefabPath = path;
+			GameManager.Instance.MeatPath = GameConstants.pathMeat + name;
+			GameManager.Instance.MeatTopNavPath = GameConstants.pathTopNavMeat + name;
+			GameManager.Instance.MeatPrefabPath = GameConstants.pathPrefabMeat + name;
 			currentPanel.SetActive (false);
 			nextPanel.SetActive (true);
 		}

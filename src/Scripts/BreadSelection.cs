@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 
 
@@ -31,11 +30,8 @@ public class BreadSelection : MonoBehaviour
 
         if (selectable)
         {
-            String sandwitchBreadPath = "Bread/";
-            GameManager.Instance.BreadPath = sandwitchBreadPath + name;
-
-            String saucePath = "PrefabImage/Sauces/" + name;
-            GameManager.Instance.SaucePrefabPath = saucePath;
+            GameManager.Instance.BreadPath = GameConstants.pathBreads + name;
+            GameManager.Instance.SaucePrefabPath = GameConstants.pathPrefabSauce + name;
 
             currentPanel.SetActive(false);
             nextPanel.SetActive(true);

@@ -78,8 +78,7 @@ public class SemiFinalScreen : MonoBehaviour {
     {
         ActivateNextButton();
         popupTexture.SetActive(false);
-        string popupPath = "SemiFinal/BG/";
-        Texture2D texture = Resources.Load(popupPath + path) as Texture2D;
+        Texture2D texture = Resources.Load(GameConstants.pathBackGrounds + path) as Texture2D;
         backGround.GetComponent<UITexture>().mainTexture = texture;
         backGround.GetComponent<UITexture>().depth = 0;
         backGround.GetComponent<UITexture>().MakePixelPerfect();
@@ -98,8 +97,7 @@ public class SemiFinalScreen : MonoBehaviour {
         {
             pineApple.SetActive(false);
             drinkObject.SetActive(true);
-            string popupPath = "SemiFinal/Drinks/";
-            Texture2D texture = Resources.Load(popupPath + path) as Texture2D;
+            Texture2D texture = Resources.Load(GameConstants.pathDrinks + path) as Texture2D;
             drinkObject.GetComponent<UITexture>().mainTexture = texture;
             drinkObject.GetComponent<UITexture>().MakePixelPerfect();
         }
@@ -109,8 +107,7 @@ public class SemiFinalScreen : MonoBehaviour {
     {
         ActivateNextButton();
         popupTexture.SetActive(false);
-        string popupPath = "SemiFinal/Nuggets/";
-        Texture2D texture = Resources.Load(popupPath + path) as Texture2D;
+        Texture2D texture = Resources.Load(GameConstants.pathNuggets + path) as Texture2D;
         plateTop.GetComponent<UITexture>().mainTexture = texture;
         plateTop.GetComponent<UITexture>().MakePixelPerfect();
     }
