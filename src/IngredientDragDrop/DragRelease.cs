@@ -33,7 +33,7 @@ public class DragRelease : MonoBehaviour {
 		if (!isPress) {
 			int num = Int32.Parse (name);
 			switch (tag) {
-			case "cheese":
+			case GameConstants.tagIngredCheese:
 				{
 					prefabPath = GameConstants.pathPrefabCheese + name;
 					if (num > 2) {
@@ -47,7 +47,7 @@ public class DragRelease : MonoBehaviour {
 
 					break;
 				}
-			case "cucumber": 
+			case GameConstants.tagIngredCucumber: 
 				{
 					prefabPath = GameConstants.pathPrefabCucumber + name;
 					if (num > 2) {
@@ -60,7 +60,7 @@ public class DragRelease : MonoBehaviour {
 					}
 					break;
 				}
-			case "onion": 
+			case GameConstants.tagIngredOnions: 
 				{
 					prefabPath = GameConstants.pathPrefabOnion + name;
 					if (num > 2) {
@@ -73,7 +73,7 @@ public class DragRelease : MonoBehaviour {
 					}
 					break;
 				}
-			case "sauce": 
+			case GameConstants.tagIngredSauce: 
 				{
 					prefabPath = GameManager.Instance.SaucePrefabPath + "/" + name;
 					if (num > 2) {
@@ -86,7 +86,7 @@ public class DragRelease : MonoBehaviour {
 					}
 					break;
 				}
-			case "salad": 
+			case GameConstants.tagIngredSalad: 
 				{
 					prefabPath = GameConstants.pathPrefabSalad + name;
 					if (num > 2) {
@@ -99,7 +99,7 @@ public class DragRelease : MonoBehaviour {
 					}
 					break;
 				}
-			case "tomato": 
+			case GameConstants.tagIngredTomato: 
 				{
 					prefabPath = GameConstants.pathPrefabTomato + name;
 					if (num > 2) {
